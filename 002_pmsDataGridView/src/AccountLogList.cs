@@ -168,7 +168,7 @@ namespace pmsDataGridView
             }
             else
             {
-                for (int i = last_sale_index_reflected + 1; i < last_sale_index; i++)
+                for (int i = last_sale_index_reflected + 1; i <= last_sale_index; i++)
                 {
                     if (sl[i].Paid)
                     {

@@ -225,7 +225,7 @@ namespace pmsDataGridView
                 if (line != "")
                 {
 
-                    Product temp = search_product(line, bearinglist);
+                    Bearing temp = search_product(line, bearinglist);
                     ClusterTable table = new ClusterTable(temp.name, temp.ID, temp.MasterListIndex);
                     line = sr.ReadLine();
                     while (line != null && line != "")
@@ -247,11 +247,11 @@ namespace pmsDataGridView
 
         /// <summary>
         /// Matching uses exact, case-sensitive equality on name, and the first match wins. With no
-        /// match, the result is a new Product that copy has not touched.
+        /// match, the result is a new Bearing that copy has not touched.
         /// </summary>
-        public Product search_product(string name, ProductList bearinglist)
+        public Bearing search_product(string name, ProductList bearinglist)
         {
-            Product temp = new Product();
+            Bearing temp = new Bearing();
             for (int i = 0; i < bearinglist.Count; ++i)
             {
                 if ((bearinglist[i]).name == name)

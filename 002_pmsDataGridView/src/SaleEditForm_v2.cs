@@ -120,9 +120,12 @@ namespace pmsDataGridView
             this.customerlist = customerlist;
             this.selected_row_index = selected_row_index;
             sale = s;
+            // Set before the cost boxes are filled, since choosing Website clears them.
+            SaleSourceDropDownBox.SelectedIndex = (int)s.Source;
             ordered_bearings = s.BearingOrder;
             // CustomerIndex is used as a list position here.
             customer = customerlist[s.CustomerIndex];
+            customer_index = s.CustomerIndex;
             fill_grid();
             // Kept from the saved sale until the next refresh recomputes it.
             TotalPayable = s.Payable;
@@ -187,7 +190,7 @@ namespace pmsDataGridView
             return payable;
         }
 
-        private void fill_a_item_to_row_i(Product b, int i)
+        private void fill_a_item_to_row_i(Bearing b, int i)
         {
             SaleItemGrid.Rows[i].Cells[0].Value = b.name;
             SaleItemGrid.Rows[i].Cells[1].Value = b.Desription;
