@@ -99,5 +99,10 @@ public class AccountTests
 
         log.check_and_update_from_sale(sales, customers);
         Assert.Equal(3, log.Count);
+
+        log.add(new AccountRecord("NZpost", 0, 2, false, "post"));
+        sales.add(Sales(true)[0]);
+        log.check_and_update_from_sale(sales, customers);
+        Assert.Equal(new[] { 5, 4 }, new[] { log.Count, log[4].SaleIndex });
     }
 }

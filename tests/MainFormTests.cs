@@ -83,6 +83,9 @@ public class MainFormTests : IDisposable
         saved.add(new Customer("Ann", "ann", "ann@example.nz", "", "New Zealand", ""));
         saved.add(new Customer("Bob", "bob", "bob@example.nz", "", "New Zealand", ""));
         saved.save();
+        SaleLogList sales = new SaleLogList();
+        sales.add(new SaleRecord(0, 0, 0, new ProductList(), 1, 0, ""));
+        sales.save();
         MainForm main = new MainForm();
         main.Show();
         DataGridView grid = Ui.Get<DataGridView>(main, "CustomerGrid");
@@ -93,6 +96,7 @@ public class MainFormTests : IDisposable
         Ui.Click(edit, "OK");
 
         Assert.Equal("Robert", grid.Rows[1].Cells[0].Value);
+        Assert.Equal("Robert", Ui.Get<DataGridView>(main, "SaleGrid").Rows[0].Cells[1].Value);
         saved.load();
         Assert.Equal(new[] { "Ann", "Robert" }, new[] { saved[0].Name, saved[1].Name });
         main.Close();

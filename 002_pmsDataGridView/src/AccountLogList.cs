@@ -154,13 +154,19 @@ namespace pmsDataGridView
         }
 
         /// <summary>
-        /// Compares the SaleIndex of the last transaction with the Index of the last sale; if
-        /// equal, nothing new is reflected. Both lists must be non-empty. Only paid sales become
-        /// records, with the payee taken from the customer at the sale's CustomerIndex.
+        /// Compares the SaleIndex of the last transaction that came from a sale (-1 when there is
+        /// none; hand-added transactions, with SaleIndex -1, are passed over) with the Index of
+        /// the last sale; if equal, nothing new is reflected. Both lists must be non-empty. Only
+        /// paid sales become records, with the payee taken from the customer at the sale's
+        /// CustomerIndex.
         /// </summary>
         public void check_and_update_from_sale(SaleLogList sl, CustomerList cl)
         {
-            int last_sale_index_reflected = this[Count - 1].SaleIndex;
+            int last_sale_index_reflected = -1;
+            for (int i = Count - 1; i >= 0 && last_sale_index_reflected == -1; i--)
+            {
+                last_sale_index_reflected = this[i].SaleIndex;
+            }
             int last_sale_index = sl[sl.Count - 1].Index;
             if (last_sale_index_reflected == last_sale_index)
             {

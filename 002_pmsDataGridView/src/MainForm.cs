@@ -202,8 +202,8 @@ namespace pmsDataGridView
             CustomerEditForm f = (CustomerEditForm)sender;
             if (f.OKpressed)
             {
-                f.customer.fill_to_row_i(CustomerGrid, f.selected_row_index);
                 customers.save();
+                fill_grids();
             }
         }
 
