@@ -9,18 +9,25 @@ public class AccountTests
     {
         AccountLogList log = new AccountLogList();
         log.reconciled_balance = 100;
-        log.Categorylist.Add("Promotion");
+        log.Categorylist.AddRange(new[] { "Promotion", "Old", "Local shipping" });
+        log.add(new AccountRecord("NZpost", 2, 4.5, false, "post"));
+        log.add(new AccountRecord("junk", 1, 0.5, false, "old"));
         AddTransactionForm f = new AddTransactionForm(log);
         f.Show();
         ComboBox categories = Ui.Get<ComboBox>(f, "CatagoryCombo");
-        foreach (string name in new[] { "Local shipping", "Old" })
-        {
-            categories.Text = name;
-            Ui.Click(f, "AddCatagoryButton");
-        }
+        categories.Text = "Bearing cost";
+        Ui.Click(f, "AddCatagoryButton");
+        categories.Text = "Old";
         Ui.Click(f, "RemoveButton");
-        Assert.Equal(new object[] { "Promotion", "Local shipping" }, log.Categorylist.ToArray());
-        Assert.Equal(2, categories.Items.Count);
+        Assert.Equal(new object[] { "Promotion", "Local shipping", "Bearing cost" }, log.Categorylist.ToArray());
+        Assert.Equal(3, categories.Items.Count);
+        // Saved records follow their category down, or lose it when it is removed.
+        Assert.Equal(new[] { 1, -1 }, new[] { log[0].c_idx, log[1].c_idx });
+
+        // An amount that is not a number adds nothing and leaves the form open.
+        Ui.Type(f, "AmountTextBox", "ten");
+        Ui.Click(f, "OkButton");
+        Assert.Equal(new object[] { false, 2, true }, new object[] { f.OKpressed, log.Count, f.Visible });
 
         categories.SelectedIndex = 0;
         Assert.Equal("Trade Me", Ui.Get<TextBox>(f, "PayeeRecipientTextBox").Text);
@@ -28,12 +35,13 @@ public class AccountTests
         categories.SelectedIndex = 1;
         Assert.Equal("NZpost", Ui.Get<TextBox>(f, "PayeeRecipientTextBox").Text);
         Ui.Get<ComboBox>(f, "TranscTypeCombo").SelectedIndex = 1;
+        Ui.Get<DateTimePicker>(f, "dateTimePicker1").Value = new System.DateTime(2026, 3, 2);
         Ui.Type(f, "NoteTextBox", "refund");
         Ui.Click(f, "OkButton");
 
         Assert.True(f.OKpressed);
-        AccountRecord r = log[0];
-        Assert.Equal(new object[] { 1, "NZpost", 1, 20.0, true, "refund", 0, 120.0 }, new object[] { log.Count, r.Payee, r.c_idx, r.Amount, r.MoneyIn, r.Description, r.Index, r.Balance });
+        AccountRecord r = log[2];
+        Assert.Equal(new object[] { 3, "NZpost", 1, 20.0, true, "refund", 2, 115.0, new System.DateTime(2026, 3, 2) }, new object[] { log.Count, r.Payee, r.c_idx, r.Amount, r.MoneyIn, r.Description, r.Index, r.Balance, r.Date.Date });
     }
 
     [Fact]

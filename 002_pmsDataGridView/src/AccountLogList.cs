@@ -290,11 +290,12 @@ namespace pmsDataGridView
 
             if (FilePath != null && File.Exists(FilePath))
             {
-                TextReader reader = new StreamReader(FilePath);
+                using (TextReader reader = new StreamReader(FilePath))
+                {
 
-                alog = (AccountLogList)mySerializer.Deserialize(reader);
-                this.copy(alog);
-                reader.Close();
+                    alog = (AccountLogList)mySerializer.Deserialize(reader);
+                    this.copy(alog);
+                }
             }
             else
             {

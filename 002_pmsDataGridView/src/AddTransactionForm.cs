@@ -234,27 +234,44 @@ namespace pmsDataGridView
 		}
 		/// <summary>
 		/// Removes the first entry matching the typed text from both lists. Categories after it
-		/// move down one position.
+		/// move down one position, and the records' c_idx move with them; records in the removed
+		/// category get -1.
 		/// </summary>
 		private void RemoveButton_Click(object sender, EventArgs e)
 		{
 			if (this.CatagoryCombo.Text != null)
 			{
 				string text = this.CatagoryCombo.Text;
+				int removed = this.transactionlist.Categorylist.IndexOf(text);
 				this.transactionlist.Categorylist.Remove(text);
 				this.CatagoryCombo.Items.Remove(text);
+				for (int i = 0; removed >= 0 && i < this.transactionlist.Count; i++)
+				{
+					if (this.transactionlist[i].c_idx > removed)
+					{
+						this.transactionlist[i].c_idx -= 1;
+					}
+					else if (this.transactionlist[i].c_idx == removed)
+					{
+						this.transactionlist[i].c_idx = -1;
+					}
+				}
 			}
 		}
 		private void OkButton_Click(object sender, EventArgs e)
 		{
+			double amount;
+			// Text that is not a number adds nothing and leaves the form open.
+			if (!double.TryParse(this.AmountTextBox.Text, out amount))
+			{
+				return;
+			}
 			if (this.AmountTextBox.Text != null)
 			{
 				this.OKpressed = true;
 				string payee = this.PayeeTextBox.Text;
 				// This is -1 when the category was typed rather than picked from the list.
 				int cidx = this.CatagoryCombo.SelectedIndex;
-				// Throws FormatException for text that is not a number.
-				double amount = Convert.ToDouble(this.AmountTextBox.Text);
 				string note = this.NoteTextBox.Text;
 				bool moneyin;
 				if (this.TranscTypeCombo.SelectedIndex == 0)
@@ -266,6 +283,8 @@ namespace pmsDataGridView
 					moneyin = true;
 				}
 				AccountRecord a = new AccountRecord(payee, cidx, amount, moneyin, note);
+				// The record is dated as picked; its ID keeps the time it was made.
+				a.Date = this.dateTimePicker1.Value;
 				this.transactionlist.add(a);
 			}
 			base.Close();

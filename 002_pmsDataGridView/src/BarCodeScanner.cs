@@ -42,7 +42,10 @@ namespace pmsDataGridView
                 SystemSounds.Exclamation.Play();
 
                 if (!proc.HasExited)
+                {
                     proc.Kill();
+                    proc.WaitForExit();
+                }
             }
             else
             {
@@ -51,6 +54,7 @@ namespace pmsDataGridView
                 last_scanned_code = "";
                 SystemSounds.Beep.Play();
             }
+            proc.Dispose();
             return last_scanned_code;
         }
 

@@ -132,10 +132,11 @@ namespace pmsDataGridView
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(ClusterTable));
             if (path != null)
             {
-                TextReader textReader = new StreamReader(path);
-                temp = (ClusterTable)xmlSerializer.Deserialize(textReader);
-                this.copy(temp);
-                textReader.Close();
+                using (TextReader textReader = new StreamReader(path))
+                {
+                    temp = (ClusterTable)xmlSerializer.Deserialize(textReader);
+                    this.copy(temp);
+                }
             }
 
 
@@ -212,36 +213,36 @@ namespace pmsDataGridView
                 File.CreateText(file).Close();
             }
 
-            StreamReader sr = new StreamReader(file);
-
-            // Existing groups are dropped before reading, so the file fully replaces them.
-            this.tables.Clear();
-            while (!sr.EndOfStream)
+            using (StreamReader sr = new StreamReader(file))
             {
-
-                string line = sr.ReadLine();
-                // Blank lines between groups are skipped, so several blank lines in a row do not
-                // create empty groups.
-                if (line != "")
+                // Existing groups are dropped before reading, so the file fully replaces them.
+                this.tables.Clear();
+                while (!sr.EndOfStream)
                 {
 
-                    Bearing temp = search_product(line, bearinglist);
-                    ClusterTable table = new ClusterTable(temp.name, temp.ID, temp.MasterListIndex);
-                    line = sr.ReadLine();
-                    while (line != null && line != "")
+                    string line = sr.ReadLine();
+                    // Blank lines between groups are skipped, so several blank lines in a row do not
+                    // create empty groups.
+                    if (line != "")
                     {
-                        temp = search_product(line, bearinglist);
-                        // If the file ends after a member name, ReadLine gives null and
-                        // Convert.ToInt32 turns that into a quantity of 0.
-                        int count = Convert.ToInt32(sr.ReadLine());
-                        ProductRef abearing = new ProductRef(temp.name, temp.ID, temp.MasterListIndex, count);
-                        table.add(abearing);
+
+                        Bearing temp = search_product(line, bearinglist);
+                        ClusterTable table = new ClusterTable(temp.name, temp.ID, temp.MasterListIndex);
                         line = sr.ReadLine();
+                        while (line != null && line != "")
+                        {
+                            temp = search_product(line, bearinglist);
+                            // If the file ends after a member name, ReadLine gives null and
+                            // Convert.ToInt32 turns that into a quantity of 0.
+                            int count = Convert.ToInt32(sr.ReadLine());
+                            ProductRef abearing = new ProductRef(temp.name, temp.ID, temp.MasterListIndex, count);
+                            table.add(abearing);
+                            line = sr.ReadLine();
+                        }
+                        this.tables.Add(table);
                     }
-                    this.tables.Add(table);
                 }
             }
-            sr.Close();
 
         }
 
@@ -317,10 +318,11 @@ namespace pmsDataGridView
             // StreamReader throw.
             if (path != null && File.Exists(path))
             {
-                TextReader textReader = new StreamReader(path);
-                temp = (ClusterTableList)xmlSerializer.Deserialize(textReader);
-                this.copy(temp);
-                textReader.Close();
+                using (TextReader textReader = new StreamReader(path))
+                {
+                    temp = (ClusterTableList)xmlSerializer.Deserialize(textReader);
+                    this.copy(temp);
+                }
             }
         }
     }

@@ -140,11 +140,12 @@ namespace pmsDataGridView
 
             if (FilePath != null && File.Exists(FilePath))
             {
-                TextReader reader = new StreamReader(FilePath);
+                using (TextReader reader = new StreamReader(FilePath))
+                {
 
-                clist = (CustomerList)mySerializer.Deserialize(reader);
-                this.copy(clist);
-                reader.Close();
+                    clist = (CustomerList)mySerializer.Deserialize(reader);
+                    this.copy(clist);
+                }
             }
             else
             {

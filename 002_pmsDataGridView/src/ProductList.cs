@@ -102,10 +102,11 @@ namespace pmsDataGridView
 
             if (FilePath != null && File.Exists(FilePath))
             {
-                TextReader reader = new StreamReader(FilePath);
+                using (TextReader reader = new StreamReader(FilePath))
+                {
 
-                plist = (ProductList)mySerializer.Deserialize(reader);
-                reader.Close();
+                    plist = (ProductList)mySerializer.Deserialize(reader);
+                }
             }
             this.copy(plist);
         }

@@ -167,10 +167,11 @@ namespace pmsDataGridView
 
             if (FilePath != null && File.Exists(FilePath))
             {
-                TextReader reader = new StreamReader(FilePath);
+                using (TextReader reader = new StreamReader(FilePath))
+                {
 
-                slist = (SaleLogList)mySerializer.Deserialize(reader);
-                reader.Close();
+                    slist = (SaleLogList)mySerializer.Deserialize(reader);
+                }
             }
             this.copy(slist);
         }
