@@ -251,7 +251,7 @@ namespace pmsDataGridView
             get
             {
                 AccountRecord[] alist = new AccountRecord[this.AccountLoglist.Count];
-                AccountLoglist.CopyTo((System.Array)alist);
+                AccountLoglist.CopyTo(alist);
                 return alist;
             }
 
@@ -259,9 +259,8 @@ namespace pmsDataGridView
             set
             {
                 if (value == null) return;
-                AccountRecord[] tlist = (AccountRecord[])value;
                 AccountLoglist.Clear();
-                foreach (AccountRecord t in tlist)
+                foreach (AccountRecord t in value)
                     AccountLoglist.Add(t);
             }
         }

@@ -70,13 +70,13 @@ namespace pmsDataGridView
 
             string b;
 
-            // Casting an int's hash back gives the same int, so this is the enum's position
-            // number. Reordering or inserting enum members changes every ID.
-            b = ((int)pBrand).GetHashCode().ToString();
+            // This is the enum's position number. Reordering or inserting enum members changes
+            // every ID.
+            b = ((int)pBrand).ToString();
 
             string s;
 
-            s = ((int)pSeal).GetHashCode().ToString();
+            s = ((int)pSeal).ToString();
 
             // Sizes are padded to two digits and fractions rounded, so different sizes can share
             // digits. Sizes of 100 or more give three. Example: 6x19x6, flanged, NSK,

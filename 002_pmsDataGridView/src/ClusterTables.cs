@@ -109,9 +109,8 @@ namespace pmsDataGridView
             {
                 // A null array leaves the current members untouched.
                 if (value == null) return;
-                ProductRef[] customerArray = (ProductRef[])value;
                 this.subItemList.Clear();
-                foreach (ProductRef o in customerArray)
+                foreach (ProductRef o in value)
                     this.subItemList.Add(o);
 
             }
@@ -127,7 +126,7 @@ namespace pmsDataGridView
 
         public virtual void load(string filename)
         {
-            string path = this.commonDBdirectory + filename; ;
+            string path = this.commonDBdirectory + filename;
             ClusterTable temp = new ClusterTable();
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(ClusterTable));
             if (path != null)
@@ -292,9 +291,8 @@ namespace pmsDataGridView
             set
             {
                 if (value == null) return;
-                ClusterTable[] customerArray = (ClusterTable[])value;
                 this.tables.Clear();
-                foreach (ClusterTable o in customerArray)
+                foreach (ClusterTable o in value)
                     this.tables.Add(o);
 
             }
@@ -311,7 +309,7 @@ namespace pmsDataGridView
 
         public virtual void load(string filename)
         {
-            string path = this.commonDBdirectory + filename; ;
+            string path = this.commonDBdirectory + filename;
             ClusterTableList temp = new ClusterTableList();
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(ClusterTableList));
             // If the file is missing, the list is left unchanged. ClusterTable.load instead lets

@@ -103,16 +103,15 @@ namespace pmsDataGridView
             get
             {
                 Customer[] clist = new Customer[customerList.Count];
-                customerList.CopyTo((System.Array)clist);
+                customerList.CopyTo(clist);
                 return clist;
             }
 
             set
             {
                 if (value == null) return;
-                Customer[] clist = (Customer[])value;
                 customerList.Clear();
-                foreach (Customer s in clist)
+                foreach (Customer s in value)
                     customerList.Add(s);
             }
         }

@@ -66,7 +66,7 @@ namespace pmsDataGridView
             get
             {
                 Bearing[] blist = new Bearing[productList.Count];
-                productList.CopyTo((System.Array)blist);
+                productList.CopyTo(blist);
                 return blist;
             }
 

@@ -211,7 +211,7 @@ namespace pmsDataGridView
             {
                 // A customer added from this form is skipped here. Setting the e-mail box after
                 // the add raises this event, and it must not replace the new customer.
-                if (String.Compare(customerlist[i].Email, EmailTextBox.Text.ToString(), ignoreCase: true) == 0 && String.Compare(customerlist[i].Email, added_customer_email, ignoreCase: true) != 0)
+                if (String.Compare(customerlist[i].Email, EmailTextBox.Text, ignoreCase: true) == 0 && String.Compare(customerlist[i].Email, added_customer_email, ignoreCase: true) != 0)
                 {
                     knowncustomer = true;
                     customer = customerlist[i];
@@ -230,7 +230,6 @@ namespace pmsDataGridView
 
 
             StringBuilder trade_detail = new StringBuilder();
-            ProductList temp_bearings = ordered_bearings;
             int i;
             double newPrice;
             bool succ;
@@ -257,10 +256,10 @@ namespace pmsDataGridView
             trade_detail.Append("Sale detail:" + Environment.NewLine + "Item\tQuantity\tEach\tSubtotal\n");
             int j;
             double subtotal;
-            for (j = 0; j < temp_bearings.Count; j++)
+            for (j = 0; j < ordered_bearings.Count; j++)
             {
-                subtotal = temp_bearings[j].quantity * temp_bearings[j].Price;
-                trade_detail.Append(temp_bearings[j].name + "\t " + temp_bearings[j].quantity + "\t" + temp_bearings[j].Price.ToString("$0.00") + "\t" + subtotal.ToString("$0.00") + "\n");
+                subtotal = ordered_bearings[j].quantity * ordered_bearings[j].Price;
+                trade_detail.Append(ordered_bearings[j].name + "\t " + ordered_bearings[j].quantity + "\t" + ordered_bearings[j].Price.ToString("$0.00") + "\t" + subtotal.ToString("$0.00") + "\n");
 
             }
             trade_detail.Append("shipping" + "\t\t\t" + ShippingPayable.ToString("$0.00") + "\n");

@@ -131,7 +131,7 @@ namespace pmsDataGridView
             get
             {
                 SaleRecord[] slist = new SaleRecord[saleLogList.Count];
-                saleLogList.CopyTo((System.Array)slist);
+                saleLogList.CopyTo(slist);
                 return slist;
             }
 
