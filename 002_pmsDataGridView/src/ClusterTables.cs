@@ -98,11 +98,11 @@ namespace pmsDataGridView
         {
             get
             {
-                ProductRef[] customerArray
+                ProductRef[] productRefArray
                     = new ProductRef[this.subItemList.Count];
 
-                this.subItemList.CopyTo(customerArray);
-                return customerArray;
+                this.subItemList.CopyTo(productRefArray);
+                return productRefArray;
             }
 
             set
@@ -281,11 +281,11 @@ namespace pmsDataGridView
         {
             get
             {
-                ClusterTable[] customerArray
+                ClusterTable[] tableArray
                     = new ClusterTable[this.tables.Count];
 
-                this.tables.CopyTo(customerArray);
-                return customerArray;
+                this.tables.CopyTo(tableArray);
+                return tableArray;
             }
 
             set

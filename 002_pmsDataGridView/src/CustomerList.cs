@@ -27,15 +27,15 @@ namespace pmsDataGridView
         ~CustomerList()
         { }
 
-        public void add(Customer s)
+        public void add(Customer c)
         {
-            customerList.Add(s);
+            customerList.Add(c);
         }
 
         /// <summary>
         /// Returns null past the end, while a negative location throws.
         /// </summary>
-        public Customer get_SaleLog(int location)
+        public Customer get_Customer(int location)
         {
             if (location < customerList.Count)
             {
@@ -111,8 +111,8 @@ namespace pmsDataGridView
             {
                 if (value == null) return;
                 customerList.Clear();
-                foreach (Customer s in value)
-                    customerList.Add(s);
+                foreach (Customer c in value)
+                    customerList.Add(c);
             }
         }
 
