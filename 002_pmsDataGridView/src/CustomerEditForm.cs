@@ -272,13 +272,13 @@ namespace pmsDataGridView {
             {
                 CustomerGrid.Rows.Add();
             }
-            CustomerGrid.Rows[i].Cells[0].Value = Name;
-            CustomerGrid.Rows[i].Cells[1].Value = UserName;
-            CustomerGrid.Rows[i].Cells[2].Value = Email;
-            CustomerGrid.Rows[i].Cells[4].Value = Address;
-            CustomerGrid.Rows[i].Cells[3].Value = Frequency;
-            CustomerGrid.Rows[i].Cells[5].Value = Country;
-            CustomerGrid.Rows[i].Cells[6].Value = Index;
+            CustomerGrid.Rows[i].Cells[(int)CustomerColumnType.NAME].Value = Name;
+            CustomerGrid.Rows[i].Cells[(int)CustomerColumnType.USERNAME].Value = UserName;
+            CustomerGrid.Rows[i].Cells[(int)CustomerColumnType.EMAIL].Value = Email;
+            CustomerGrid.Rows[i].Cells[(int)CustomerColumnType.ADDRESS].Value = Address;
+            CustomerGrid.Rows[i].Cells[(int)CustomerColumnType.FREQUENCY].Value = Frequency;
+            CustomerGrid.Rows[i].Cells[(int)CustomerColumnType.COUNTRY].Value = Country;
+            CustomerGrid.Rows[i].Cells[(int)CustomerColumnType.INDEX].Value = Index;
         }
         /// <summary>
         /// Member order matches the grid column indexes used in fill_to_row_i.

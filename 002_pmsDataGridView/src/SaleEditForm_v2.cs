@@ -60,8 +60,7 @@ namespace pmsDataGridView
             InitializeComponent();
             SaleInfoTtextBox11.BackColor = Color.Black;
             SaleInfoTtextBox12.BackColor = Color.Black;
-            // Defaults the source to the second item, "Trade me".
-            SaleSourceDropDownBox.SelectedIndex = 1;
+            SaleSourceDropDownBox.SelectedIndex = (int)SaleRecord.SaleSourceType.TRADEME;
         }
 
         public SaleEditForm_v2(ProductList OrderedBearings, CustomerList customerlist)
@@ -192,11 +191,11 @@ namespace pmsDataGridView
 
         private void fill_a_item_to_row_i(Bearing b, int i)
         {
-            SaleItemGrid.Rows[i].Cells[0].Value = b.name;
-            SaleItemGrid.Rows[i].Cells[1].Value = b.Desription;
-            SaleItemGrid.Rows[i].Cells[2].Value = b.quantity.ToString();
-            SaleItemGrid.Rows[i].Cells[3].Value = b.prime_cost.ToString("0.00");
-            SaleItemGrid.Rows[i].Cells[4].Value = b.Price.ToString("0.00");
+            SaleItemGrid.Rows[i].Cells[(int)OrderItemsColumnType.ITEM].Value = b.name;
+            SaleItemGrid.Rows[i].Cells[(int)OrderItemsColumnType.DESCRIPTION].Value = b.Desription;
+            SaleItemGrid.Rows[i].Cells[(int)OrderItemsColumnType.QUANTITY].Value = b.quantity.ToString();
+            SaleItemGrid.Rows[i].Cells[(int)OrderItemsColumnType.COST].Value = b.prime_cost.ToString("0.00");
+            SaleItemGrid.Rows[i].Cells[(int)OrderItemsColumnType.PRICE].Value = b.Price.ToString("0.00");
 
         }
         private void CancelButton_Click(object sender, EventArgs e)
@@ -354,8 +353,7 @@ namespace pmsDataGridView
                 sale = new SaleRecord(ShippingPayable, ShippingCost, PromotionCost, ordered_bearings, customer_index, Discount, SaleCommentTextBox.Text);
                 sale.Source = (SaleRecord.SaleSourceType)SaleSourceDropDownBox.SelectedIndex;
             }
-            // Index 2 is the "Website" item.
-            if (InitConfig.Business == InitConfig.BusinessType.ELECTRONICS && SaleSourceDropDownBox.SelectedIndex == 2)
+            if (InitConfig.Business == InitConfig.BusinessType.ELECTRONICS && SaleSourceDropDownBox.SelectedIndex == (int)SaleRecord.SaleSourceType.WEBSITE)
                 sale.Paid = true;
 
             Close();
